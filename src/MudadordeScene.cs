@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class MudadordeScene : MonoBehaviour
+{
+    public string cena;
+
+    public void MudarCena()
+    {
+        SceneManager.LoadScene(cena);
+    }
+}
