@@ -87,6 +87,12 @@ public static class Cenas
         var loja = Com<IrTelaLoja>(Obj("Loja"), c => { c.animacaoCamera = animacaoCamera; c.TelaMenu = telaMenu; c.TelaLoja = telaLoja; });
         Botao("IrLoja", telaMenu, _ => loja.IrParaLoja());
         Botao("Voltar", telaLoja, _ => loja.VoltarParaMenu());
+        var skinsLoja = Com<LojaSkins>(loja.gameObject, c => c.precos = new[] { 0, 50, 100, 150, 200, 250, 300, 400, 500, 700, 1000, 1500 });
+        for (int i = 0; i < skins.Length; i++)
+        {
+            int id = i;
+            Botao("Skin" + id, telaLoja, _ => skinsLoja.EscolherSkin(id));
+        }
 
         var qualidade = Botao<Dropdown>("Qualidade", telaMenu,
             (d, v) => { d.value = int.Parse(v); d.GetComponent<ConfiguracoesMenu>().MudarOpcaoGrafica(d.value); });

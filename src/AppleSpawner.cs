@@ -62,8 +62,7 @@ public class AppleSpawner : MonoBehaviour {
             {
                 SpawnObject(Bonus[2], 2);
             }
-            // Rolls of 70 to 74 spawn nothing, although the timer still resets.
-            if(ra >= 75)
+            if(ra >= 70)
             {
                 int ra2 = RNum();
 

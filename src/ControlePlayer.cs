@@ -140,7 +140,7 @@ public class ControlePlayer : MonoBehaviour
     {
         Destroy(gO);
         StartCoroutine(EmitirParticulas(materialDiamante));
-        emissor.PlaySound(somMacaDourada, 0.5f);
+        emissor.PlaySound(somDiamante, 0.5f);
 
         Pontos.ScoreGame += 500;
 

@@ -65,6 +65,33 @@ public class Jogos
     }
 
     [Fact]
+    public void Loja_abre_compra_com_macas_e_fecha()
+    {
+        Abrir("Menu", () => PlayerPrefs.SetInt("apples", 120));
+        Assert.Contains("Skin1 is not on this screen", Digitar("frames 1", "tap IrLoja", "frames 90", "tap Skin1"));
+        Digitar("frames 10", "tap Skin1", "tap Voltar", "frames 100");
+        Assert.Equal((1, 1), (PlayerPrefs.GetInt("own1"), PlayerPrefs.GetInt("idSkinAtual")));
+        Assert.Contains("\": 70\"", Linha("Macas"));
+    }
+
+    [Fact]
+    public void Loja_escolhe_as_compradas_e_nao_vende_sem_macas_nem_as_bonus()
+    {
+        Abrir("Menu", () => { PlayerPrefs.SetInt("apples", 1499); PlayerPrefs.SetInt("own3", 1); });
+        var loja = Achar<LojaSkins>();
+        (int, int, int) Estado(int id) => (PlayerPrefs.GetInt("apples"), PlayerPrefs.GetInt("own" + id), PlayerPrefs.GetInt("idSkinAtual"));
+        loja.EscolherSkin(3);
+        Assert.Equal((1499, 1, 3), Estado(3));
+        loja.EscolherSkin(11);
+        Assert.Equal((1499, 0, 3), Estado(11));
+        PlayerPrefs.SetInt("apples", 9999);
+        loja.EscolherSkin(12);
+        Assert.Equal((9999, 0, 3), Estado(12));
+        loja.EscolherSkin(0);
+        Assert.Equal(0, PlayerPrefs.GetInt("idSkinAtual"));
+    }
+
+    [Fact]
     public void Corrida_acelera_e_o_mundo_vem_ate_a_raposa()
     {
         Abrir("Jogo");
@@ -81,6 +108,22 @@ public class Jogos
         Bater();
         Digitar("frames 1");
         Assert.Equal(0, ControladorVelocidade.GlobalSpeed);
+    }
+
+    [Fact]
+    public void Toda_rolagem_abaixo_da_chance_faz_aparecer_algo()
+    {
+        Abrir("Jogo");
+        var spawner = Achar<AppleSpawner>();
+        spawner.ChanceSpawn = 100;
+        spawner.TempoEntreSpawn = 0;
+        Digitar("frames 1");
+        for (int i = 0; i < 200; i++)
+        {
+            int antes = UnityEngine.Object.FindObjectsOfType<AppleRotator>().Length;
+            Digitar("frames 1");
+            Assert.True(UnityEngine.Object.FindObjectsOfType<AppleRotator>().Length > antes);
+        }
     }
 
     [Fact]
