@@ -16,11 +16,7 @@ public class CenarioManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        podeUsarCenarios = new int[cenarios.Length];
-        for (int i = 0; i < cenarios.Length; i++)
-        {
-            podeUsarCenarios[i] = cenarios[i].activeSelf ? 0 : 1;
-        }
+        podeUsarCenarios = MarcarLivres(cenarios);
         // The scene starts with the first piece in place.
         ultimoCenario = cenarios[0];
     }
@@ -41,6 +37,19 @@ public class CenarioManager : MonoBehaviour
         cenarios[id].transform.position = new Vector3(pos.x, pos.y, pos.z + comprimentoCenario);
         cenarios[id].SetActive(true);
         ultimoCenario = cenarios[id];
+    }
+
+    /// <summary>
+    /// 1 for each piece of the pool that starts inactive (free), 0 for one already in use.
+    /// </summary>
+    public static int[] MarcarLivres(GameObject[] pecas)
+    {
+        int[] podeUsar = new int[pecas.Length];
+        for (int i = 0; i < pecas.Length; i++)
+        {
+            podeUsar[i] = pecas[i].activeSelf ? 0 : 1;
+        }
+        return podeUsar;
     }
 
     /// <summary>

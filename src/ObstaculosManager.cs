@@ -16,11 +16,7 @@ public class ObstaculosManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        podeUsarObstaculos = new int[obstaculos.Length];
-        for (int i = 0; i < obstaculos.Length; i++)
-        {
-            podeUsarObstaculos[i] = obstaculos[i].activeSelf ? 0 : 1;
-        }
+        podeUsarObstaculos = CenarioManager.MarcarLivres(obstaculos);
         timer = TempoEntreSpawn;
     }
 

@@ -56,7 +56,7 @@ namespace UnityEngine
                 Fisica();
             }
             Mensagem("Update");
-            rotinas.RemoveAll(r => !r.dono || !r.dono.gameObject.activeInHierarchy);
+            PararRotinasInativas();
             foreach (var r in rotinas.ToList())
                 if (rotinas.Contains(r) && Time.time >= r.ate) Avancar(r);
             foreach (var d in destruir.Where(d => Time.time >= d.t).ToList())
@@ -97,11 +97,14 @@ namespace UnityEngine
 
         internal static void Ativacao(GameObject g, bool ativo)
         {
-            if (!ativo) rotinas.RemoveAll(r => !r.dono.gameObject.activeInHierarchy);
+            if (!ativo) PararRotinasInativas();
             else if (!carregando && cena.Contains(g))
                 foreach (var c in cena.Where(o => o.activeInHierarchy && o.DescendeDe(g)).SelectMany(o => o.componentes).ToList())
                     Acordar(c);
         }
+
+        /// <summary>Coroutines stop when their object is deactivated or destroyed.</summary>
+        static void PararRotinasInativas() => rotinas.RemoveAll(r => !r.dono || !r.dono.gameObject.activeInHierarchy);
 
         internal static GameObject Clonar(GameObject original, Vector3 posicao, Quaternion rotacao)
         {

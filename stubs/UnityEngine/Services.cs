@@ -45,14 +45,16 @@ namespace UnityEngine
         public static void DeleteAll()
         {
             valores.Clear();
-            Gravar(null, null);
+            Salvar();
         }
 
         static void Gravar(string key, string valor)
         {
-            if (key != null) valores[key] = valor;
-            File.WriteAllLines(arquivo, valores.Select(p => p.Key + "=" + p.Value));
+            valores[key] = valor;
+            Salvar();
         }
+
+        static void Salvar() => File.WriteAllLines(arquivo, valores.Select(p => p.Key + "=" + p.Value));
     }
 
     public static class Application
