@@ -45,6 +45,7 @@ public class ControlePlayer : MonoBehaviour
     {
         isOnGame = true;
         numApple = 0;
+        isShielded = false;
         emissor = FindObjectOfType<SoundManager>();
         rb = GetComponent<Rigidbody>();
 
@@ -240,6 +241,13 @@ public class ControlePlayer : MonoBehaviour
     }
     void Update()
     {
+        //Checar se apertaram espaço (no Update, que vê todo quadro; o FixedUpdate pode pular o quadro da tecla)
+
+        //Pulo
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            Jump();
+        }
         currentSpeed = ControladorVelocidade.GlobalSpeed * 3f / 48f;
         if (!isPulando)
         {
@@ -253,13 +261,6 @@ public class ControlePlayer : MonoBehaviour
     // Update is called once per frame
     void FixedUpdate()
     {
-        //Checar se apertaram espaço
-
-        //Pulo
-        if (Input.GetKeyDown(KeyCode.Space))
-        {
-            Jump();
-        }
         //Pulo por engenharia
         if (rb.velocity.y < 0)
         {

@@ -18,7 +18,7 @@ public class EasterEggScript : MonoBehaviour
 
     float RNum()
     {
-        return (Random.Range(-1, 1) / Random.Range(1, 5));
+        return (Random.Range(-1f, 1f) / Random.Range(1f, 5f));
     }
 
     void SpawnEgg()

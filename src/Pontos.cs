@@ -84,7 +84,8 @@ public class Pontos : MonoBehaviour
     {
         if (ControlePlayer.isOnGame)
         {
-            ScoreGame += ControladorVelocidade.GlobalSpeed * 0.015f / 5f * multBonus;
+            //Por segundo, não por quadro: para na pausa; a 50 quadros por segundo soma o mesmo de antes
+            ScoreGame += ControladorVelocidade.GlobalSpeed * 0.015f / 5f * multBonus * Time.deltaTime * 50f;
         }
 
         if (Mathf.RoundToInt(ScoreGame) > Mathf.RoundToInt(PlayerPrefs.GetFloat("Recorde")))

@@ -28,7 +28,6 @@ public class Jogos
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
         Input.acceleration = Vector3.zero;
-        ControlePlayer.isShielded = false;
         MuteSwitch.isMuted = true;
         UnityEngine.Random.InitState(7);
         CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
@@ -173,9 +172,11 @@ public class Jogos
         Abrir("Menu");
         Digitar("frames 1", "tap Logo", "tap Logo", "frames 1");
         Assert.Null(Objeto("Fruta(Clone)"));
-        Digitar("tap Logo", "tilt 0.5 0", "frames 50");
+        Digitar("tap Logo");
         var fruta = Objeto("Fruta(Clone)").transform;
-        Assert.Equal((2f, 0.25f), (fruta.position.x, fruta.position.y), (a, b) => Math.Abs(a.Item1 - b.Item1) + Math.Abs(a.Item2 - b.Item2) < 0.1f);
+        float x = fruta.position.x;
+        Digitar("tilt 0.5 0", "frames 50");
+        Assert.Equal((2f, 0.25f), (fruta.position.x - x, fruta.position.y), (a, b) => Math.Abs(a.Item1 - b.Item1) + Math.Abs(a.Item2 - b.Item2) < 0.1f);
         Assert.Equal(175f, fruta.rotation.eulerAngles.z, 0.1f);
     }
 
@@ -354,6 +355,9 @@ public class Jogos
         Abrir("Jogo", () => PlayerPrefs.SetInt("idSkinAtual", 11));
         Digitar("frames 1");
         Assert.True(ControlePlayer.isShielded);
+        Abrir("Jogo");
+        Digitar("frames 1");
+        Assert.False(ControlePlayer.isShielded);
     }
 
     [Fact]
@@ -411,9 +415,9 @@ public class Jogos
         Abrir("Jogo");
         Digitar("frames 10", "tap Pausar");
         var cenario = Objeto("Cenario0").transform;
-        float z = cenario.position.z, velocidade = ControladorVelocidade.GlobalSpeed;
+        float z = cenario.position.z, velocidade = ControladorVelocidade.GlobalSpeed, pontos = Pontos.ScoreGame;
         Digitar("frames 50");
-        Assert.Equal((z, velocidade), (cenario.position.z, ControladorVelocidade.GlobalSpeed));
+        Assert.Equal((z, velocidade, pontos), (cenario.position.z, ControladorVelocidade.GlobalSpeed, Pontos.ScoreGame));
         Digitar("tap Continuar", "frames 5");
         Assert.True(cenario.position.z < z);
     }
