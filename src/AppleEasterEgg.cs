@@ -17,7 +17,6 @@ public class AppleEasterEgg : MonoBehaviour
     void Update()
     {
        // A tilt of 0.5 gives a speed of 2.
-       Vector3 vel = new Vector3(Input.acceleration.x * 4, rb.velocity.y, Input.acceleration.y * 4);
-        rb.velocity = vel;
+        rb.velocity = new Vector3(Input.acceleration.x * 4, rb.velocity.y, Input.acceleration.y * 4);
     }
 }

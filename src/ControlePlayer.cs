@@ -56,7 +56,7 @@ public class ControlePlayer : MonoBehaviour
         }
 
         emissionModule = particulas.emission;
-        tipoPart = (particulas.GetComponent<Renderer>() as Renderer);
+        tipoPart = particulas.GetComponent<Renderer>();
     }
 
     public void Jump()
@@ -190,9 +190,7 @@ public class ControlePlayer : MonoBehaviour
                 {
                     emissor.PlaySound(somBatida, 0.9f);
 
-                    RelocadorObstaculos ro = other.GetComponent<RelocadorObstaculos>();
-
-                    ro.ResetarObjeto();
+                    other.GetComponent<RelocadorObstaculos>().ResetarObjeto();
                     return;
                 }
                 //Defending
@@ -202,9 +200,7 @@ public class ControlePlayer : MonoBehaviour
 
                     emissor.PlaySound(somBatida, 0.9f);
 
-                    RelocadorObstaculos ro = other.GetComponent<RelocadorObstaculos>();
-
-                    ro.ResetarObjeto();
+                    other.GetComponent<RelocadorObstaculos>().ResetarObjeto();
                     return;
                 }
             }
