@@ -20,8 +20,7 @@ namespace ObdaNo
 
         void Update()
         {
-            // Local is the first enum value, so comparing with zero selects local-space rotation.
-            if (rotateSpace == 0)
+            if (rotateSpace == spaceEnum.Local)
             {
                 // Scaling by deltaTime keeps the speed independent of frame rate; (0, 90, 0) gives
                 // a quarter turn each second.
