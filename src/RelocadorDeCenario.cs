@@ -12,7 +12,7 @@ public class RelocadorDeCenario : MonoBehaviour
             gameObject.SetActive(false);
         }
     }
-    void DebugGarVetor()
+    void DebugarVetor()
     {
         for (int i = 0; i < CenarioManager.podeUsarCenarios.Length; i++)
         {
