@@ -84,7 +84,7 @@ public class Pontos : MonoBehaviour
     {
         if (ControlePlayer.isOnGame)
         {
-            //Por segundo, não por quadro: para na pausa; a 50 quadros por segundo soma o mesmo de antes
+            //Por segundo, não por quadro, e para na pausa (50f: quadros por segundo, passos de 0,02 s)
             ScoreGame += ControladorVelocidade.GlobalSpeed * 0.015f / 5f * multBonus * Time.deltaTime * 50f;
         }
 

@@ -1,5 +1,5 @@
-// Each job of the game run through its own scripts, joined as the example's scenes join them and
-// driven by the commands a user types; then the rules those jobs rest on.
+// Each feature of the game run through its own scripts, joined as the example's scenes join them and
+// driven by the commands a user types; then the rules those features rest on.
 using System;
 using System.Globalization;
 using System.IO;
